@@ -681,7 +681,7 @@ namespace WelbeZo
             sfdLog.ShowDialog(this);
             this.Focus();
             str = sfdLog.FileName;
-            if (str.IndexOf(":") < 0)
+            if (!Path.IsPathRooted(str))
             {
                 return;
             }
@@ -902,11 +902,11 @@ namespace WelbeZo
                 }
             }
 
-            if ((e.KeyValue >= 33 && e.KeyValue <= 40) || (e.KeyValue >= 65 && e.KeyValue <= 90) || (e.KeyValue >= 112 && e.KeyValue <= 123))
+            if (((int)e.KeyCode >= 33 && (int)e.KeyCode <= 40) || ((int)e.KeyCode >= 65 && (int)e.KeyCode <= 90) || ((int)e.KeyCode >= 112 && (int)e.KeyCode <= 123))
             {
                 s.Append(e.KeyCode);
             }
-            else if (e.KeyValue >= 48 && e.KeyValue <= 57)
+            else if ((int)e.KeyCode >= 48 && (int)e.KeyCode <= 57)
             {
                 s.Append(e.KeyCode.ToString().Substring(1));
             }
