@@ -11,6 +11,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net.Sockets;
+using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
 using ClouInterface;
@@ -55,6 +56,8 @@ namespace ClouReaderAPI
             public IAsynchronousMessage Tags;
             public IAsynBarCodeMessage Codes;
             public string Version;
+            public bool Closed;
+            public int Device = -1;
             public readonly AutoResetEvent VersionReceived = new AutoResetEvent(false);
 
             public void Send(string line)
@@ -70,29 +73,34 @@ namespace ClouReaderAPI
                 }
             }
 
+            // a read on a device file goes on after the file is closed (and would take the next
+            // connection's data), so a device is only read once poll says it has data
+            private bool DataReady()
+            {
+                var fd = new PollFd { Fd = Device, Events = 1 };
+                while (Device >= 0 && !Closed)
+                    if (poll(ref fd, 1, 200) > 0) return true;
+                return !Closed;
+            }
+
             public void Listen()
             {
                 try
                 {
-                    var reader = new StreamReader(Input, Encoding.ASCII);
-                    string line;
-                    while ((line = reader.ReadLine()) != null)
+                    var line = new List<byte>();
+                    var buffer = new byte[256];
+                    int count;
+                    while (DataReady() && (count = Input.Read(buffer, 0, buffer.Length)) > 0)
                     {
-                        string[] words = line.Trim().Split(new[] { ' ' }, 2);
-                        string rest = words.Length > 1 ? words[1] : "";
-                        if (words[0] == "VERSION")
+                        for (int i = 0; i < count; i++)
                         {
-                            Version = rest;
-                            VersionReceived.Set();
-                        }
-                        else if (words[0] == "TAG")
-                        {
-                            string[] ids = rest.Split(' ');
-                            Tags.OutPutTags(new Tag_Model { EPC = ids[0], TID = ids.Length > 1 ? ids[1] : "" });
-                        }
-                        else if (words[0] == "CODE" && Codes != null)
-                        {
-                            Codes.OutPutBarCode(rest);
+                            if (buffer[i] != '\n')
+                            {
+                                line.Add(buffer[i]);
+                                continue;
+                            }
+                            Handle(Encoding.ASCII.GetString(line.ToArray()).Trim());
+                            line.Clear();
                         }
                     }
                 }
@@ -100,11 +108,40 @@ namespace ClouReaderAPI
                 {
                 }
             }
+
+            private void Handle(string line)
+            {
+                string[] words = line.Split(new[] { ' ' }, 2);
+                string rest = words.Length > 1 ? words[1] : "";
+                if (words[0] == "VERSION")
+                {
+                    Version = rest;
+                    VersionReceived.Set();
+                }
+                else if (words[0] == "TAG")
+                {
+                    string[] ids = rest.Split(' ');
+                    Tags.OutPutTags(new Tag_Model { EPC = ids[0], TID = ids.Length > 1 ? ids[1] : "" });
+                }
+                else if (words[0] == "CODE" && Codes != null)
+                {
+                    Codes.OutPutBarCode(rest);
+                }
+            }
         }
 
-        private static bool Open(string connID, Stream input, Stream output, IAsynchronousMessage tags, IAsynBarCodeMessage codes)
+        private struct PollFd
         {
-            var conn = new Connection { Input = input, Output = output, Tags = tags, Codes = codes };
+            public int Fd;
+            public short Events, Revents;
+        }
+
+        [DllImport("libc")]
+        private static extern int poll(ref PollFd fd, uint count, int timeout);
+
+        private static bool Open(string connID, Stream input, Stream output, IAsynchronousMessage tags, IAsynBarCodeMessage codes, int device)
+        {
+            var conn = new Connection { Input = input, Output = output, Tags = tags, Codes = codes, Device = device };
             lock (connections)
             {
                 CloseConn(connID);
@@ -120,7 +157,7 @@ namespace ClouReaderAPI
             {
                 var input = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite, 1);
                 var output = new FileStream(path, FileMode.Open, FileAccess.Write, FileShare.ReadWrite, 1);
-                return Open(connID, input, output, tags, codes);
+                return Open(connID, input, output, tags, codes, input.SafeFileHandle.DangerousGetHandle().ToInt32());
             }
             catch (Exception)
             {
@@ -154,7 +191,7 @@ namespace ClouReaderAPI
             {
                 string[] parts = connParam.Split(':');
                 var client = new TcpClient(parts[0], int.Parse(parts[1]));
-                return Open(connParam, client.GetStream(), client.GetStream(), tags, null);
+                return Open(connParam, client.GetStream(), client.GetStream(), tags, null, -1);
             }
             catch (Exception)
             {
@@ -185,6 +222,7 @@ namespace ClouReaderAPI
                 Connection conn = Find(connID);
                 if (conn == null) return;
                 connections.Remove(connID);
+                conn.Closed = true;
                 conn.Input.Close();
                 conn.Output.Close();
             }
