@@ -55,10 +55,10 @@ namespace WelbeZo
 
                 foreach (XmlNode node in nodes)
                 {
-                    XmlElement element_xw = (XmlElement)node;
+                    XmlElement element_xw = node as XmlElement;
                     // There is no break, so with duplicate children the text of the last match is
-                    // returned.
-                    if (element_xw.Name == selectNode)
+                    // returned. Comments and other non-element children are passed over.
+                    if (element_xw != null && element_xw.Name == selectNode)
                     {
                         InnerText = element_xw.InnerText;
                     }
@@ -89,8 +89,8 @@ namespace WelbeZo
                 XmlNodeList nodes = modelNode.ChildNodes;
                 foreach (XmlNode node in nodes)
                 {
-                    XmlElement element_xw = (XmlElement)node;
-                    if (element_xw.Name == selectNode)
+                    XmlElement element_xw = node as XmlElement;
+                    if (element_xw != null && element_xw.Name == selectNode)
                     {
                         element_xw.InnerText = text;
                         ISFindNode = true;

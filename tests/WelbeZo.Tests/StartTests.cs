@@ -50,6 +50,20 @@ namespace WelbeZo.Tests
         }
 
         [Test]
+        public void Settings_BesideACommentInReaderConfig_AreReadAndSaved()
+        {
+            SetConfig("tb_ConnParam", "COM3:9600");
+            File.WriteAllText(Config, File.ReadAllText(Config).Replace("<MainForm>", "<MainForm><!-- reader -->"));
+            Open();
+            Assert.AreEqual("COM3:9600", Get<TextBox>("tb_ConnParam").Text);
+            Get<ComboBox>("cb_EndFlag").SelectedIndex = 3;
+            Click("tsmi_Exit_Click");
+
+            Assert.AreEqual("3", Setting("cb_EndFlag"));
+            StringAssert.Contains("<!-- reader -->", File.ReadAllText(Config));
+        }
+
+        [Test]
         public void TrayExit_WithoutSaveSettings_KeepsTheConnectionButSavesTheOptions()
         {
             Open();
