@@ -32,7 +32,7 @@ namespace WelbeZo
                     path = Environment.CurrentDirectory + @"\" + name;
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
             }
 
@@ -41,64 +41,63 @@ namespace WelbeZo
         /// <summary>
         /// Read the XML node data
         /// </summary>
-        public static string ReadInnerText(string path, string rootNode, string selectNode)
+        public static string ReadInnerText(string fileName, string rootNode, string selectNode)
         {
-            string InnerText = "";
+            string innerText = "";
             try
             {
                 XmlDocument doc = new XmlDocument();
                 doc.XmlResolver = null;
-                doc.Load(GetXMLPath(path));
+                doc.Load(GetXMLPath(fileName));
                 // rootNode is an XPath expression. If it matches nothing, reading ChildNodes
                 // throws, and the caller gets an empty string.
                 XmlNodeList nodes = doc.SelectSingleNode(rootNode).ChildNodes;
 
                 foreach (XmlNode node in nodes)
                 {
-                    XmlElement element_xw = node as XmlElement;
+                    XmlElement element = node as XmlElement;
                     // There is no break, so with duplicate children the text of the last match is
                     // returned. Comments and other non-element children are passed over.
-                    if (element_xw != null && element_xw.Name == selectNode)
+                    if (element != null && element.Name == selectNode)
                     {
-                        InnerText = element_xw.InnerText;
+                        innerText = element.InnerText;
                     }
                 }
-                return InnerText;
+                return innerText;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                ex.ToString();
             }
-            return InnerText;
+            return innerText;
         }
 
         /// <summary>
         /// Update (create) a node, if not found, it will create
         /// </summary>
-        public static void UpdateInnerText(string path, string rootNode, string selectNode, string text)
+        public static void UpdateInnerText(string fileName, string rootNode, string selectNode, string text)
         {
             try
             {
-                bool ISFindNode = false;
+                bool found = false;
 
                 XmlDocument doc = new XmlDocument();
                 doc.XmlResolver = null;
-                string xmlPath = GetXMLPath(path);
+                string xmlPath = GetXMLPath(fileName);
                 doc.Load(xmlPath);
                 XmlNode modelNode = doc.SelectSingleNode(rootNode);
                 XmlNodeList nodes = modelNode.ChildNodes;
                 foreach (XmlNode node in nodes)
                 {
-                    XmlElement element_xw = node as XmlElement;
-                    if (element_xw != null && element_xw.Name == selectNode)
+                    XmlElement element = node as XmlElement;
+                    if (element != null && element.Name == selectNode)
                     {
-                        element_xw.InnerText = text;
-                        ISFindNode = true;
+                        element.InnerText = text;
+                        found = true;
                     }
                 }
                 // Every matching child has already been overwritten. A new element is added at the
                 // end of the root only when none matched.
-                if (!ISFindNode)
+                if (!found)
                 {
                     XmlElement c = doc.CreateElement(selectNode);
                     c.InnerText = text;
@@ -108,9 +107,8 @@ namespace WelbeZo
                 // unchanged.
                 doc.Save(xmlPath);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                ex.ToString();
             }
         }
     }
