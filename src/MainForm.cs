@@ -18,10 +18,10 @@ namespace WelbeZo
 {
     public partial class MainForm : Form, ClouInterface.IAsynchronousMessage, ClouInterface.IAsynBarCodeMessage
     {
-        private const int HOTKEY_IDENTIFIER01 = 100;
-        private const int HOTKEY_IDENTIFIER02 = 101;
-        private const int HOTKEY_IDENTIFIER03 = 102;
-        private const int HOTKEY_IDENTIFIER04 = 103;
+        private const int HOTKEY_ID_PAUSE = 100;
+        private const int HOTKEY_ID_READ = 101;
+        private const int HOTKEY_ID_SHOW = 102;
+        private const int HOTKEY_ID_STOP = 103;
 
         private int _RepeatTime;
         private bool beep;
@@ -32,7 +32,7 @@ namespace WelbeZo
         private bool _AutoRead;
         private bool isMouseDown;
         private Point FormLocation,mouseOffset;
-        private static string _XMLFIENAME = "ReaderConfig.xml";
+        private static string _XMLFILENAME = "ReaderConfig.xml";
         private string _ConnectID = "";
         private bool _IsWorking = true;
         private string _EndKey = " ";
@@ -79,10 +79,10 @@ namespace WelbeZo
             SetStartState(false);
 
             ReadHotKeyConfig();
-            StatRegisterHotKey();
+            StartRegisterHotKey();
 
-            HotKey.RegisterHotKey(Handle, HOTKEY_IDENTIFIER01, HotKey.KeyModifiers.Alt | HotKey.KeyModifiers.Shift, Keys.P);
-            HotKey.RegisterHotKey(Handle, HOTKEY_IDENTIFIER03, HotKey.KeyModifiers.Alt | HotKey.KeyModifiers.Shift, Keys.W);
+            HotKey.RegisterHotKey(Handle, HOTKEY_ID_PAUSE, HotKey.KeyModifiers.Alt | HotKey.KeyModifiers.Shift, Keys.P);
+            HotKey.RegisterHotKey(Handle, HOTKEY_ID_SHOW, HotKey.KeyModifiers.Alt | HotKey.KeyModifiers.Shift, Keys.W);
         }
 
         private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
@@ -102,13 +102,13 @@ namespace WelbeZo
                 case (int)HotKey.WindowMessages.WM_HOTKEY:
                     switch (m.WParam.ToInt32())
                     {
-                        case HOTKEY_IDENTIFIER01:
+                        case HOTKEY_ID_PAUSE:
                             tsb_Pause_Click(null, null);
                             break;
-                        case HOTKEY_IDENTIFIER02:
+                        case HOTKEY_ID_READ:
                             tsb_Start_Click(null, null);
                             break;
-                        case HOTKEY_IDENTIFIER03:
+                        case HOTKEY_ID_SHOW:
                             if (_IsShow)
                             {
                                 tsb_Close_Click(null, null);
@@ -118,7 +118,7 @@ namespace WelbeZo
                                 tsmi_Show_Click(null, null);
                             }
                             break;
-                        case HOTKEY_IDENTIFIER04:
+                        case HOTKEY_ID_STOP:
                             tsb_Stop_Click(null, null);
                             break;
                         default:
@@ -263,7 +263,7 @@ namespace WelbeZo
             {
                 if (_ToASCII)
                 {
-                    code = GetHexByASCII(code);
+                    code = GetASCIIByHex(code);
                 }
                 _TagQueue.Enqueue(code + "|" + code);
             }
@@ -280,7 +280,7 @@ namespace WelbeZo
             {
                 if (_ToASCII)
                 {
-                    tag.EPC = GetHexByASCII(tag.EPC);
+                    tag.EPC = GetASCIIByHex(tag.EPC);
                 }
                 _TagQueue.Enqueue(tag.EPC + "|" + tag.TID);
             }
@@ -791,22 +791,22 @@ namespace WelbeZo
                     if (c is System.Windows.Forms.TextBox)
                     {
                         System.Windows.Forms.TextBox ctr = (System.Windows.Forms.TextBox)c;
-                        MyXmlHelper.UpdateInnerText(_XMLFIENAME, "Root/" + this.Name, ctr.Name, ctr.Text.Trim());
+                        MyXmlHelper.UpdateInnerText(_XMLFILENAME, "Root/" + this.Name, ctr.Name, ctr.Text.Trim());
                     }
                     else if (c is System.Windows.Forms.ComboBox)
                     {
                         System.Windows.Forms.ComboBox ctr = (System.Windows.Forms.ComboBox)c;
-                        MyXmlHelper.UpdateInnerText(_XMLFIENAME, "Root/" + this.Name, ctr.Name, ctr.SelectedIndex.ToString());
+                        MyXmlHelper.UpdateInnerText(_XMLFILENAME, "Root/" + this.Name, ctr.Name, ctr.SelectedIndex.ToString());
                     }
                     else if (c is System.Windows.Forms.CheckBox)
                     {
                         System.Windows.Forms.CheckBox ctr = (System.Windows.Forms.CheckBox)c;
-                        MyXmlHelper.UpdateInnerText(_XMLFIENAME, "Root/" + this.Name, ctr.Name, ctr.Checked.ToString());
+                        MyXmlHelper.UpdateInnerText(_XMLFILENAME, "Root/" + this.Name, ctr.Name, ctr.Checked.ToString());
                     }
                     else if (c is System.Windows.Forms.RadioButton)
                     {
                         System.Windows.Forms.RadioButton ctr = (System.Windows.Forms.RadioButton)c;
-                        MyXmlHelper.UpdateInnerText(_XMLFIENAME, "Root/" + this.Name, ctr.Name, ctr.Checked.ToString());
+                        MyXmlHelper.UpdateInnerText(_XMLFILENAME, "Root/" + this.Name, ctr.Name, ctr.Checked.ToString());
                     }
                 }
             }
@@ -824,24 +824,24 @@ namespace WelbeZo
                     if (c is System.Windows.Forms.TextBox)
                     {
                         System.Windows.Forms.TextBox ctr = (System.Windows.Forms.TextBox)c;
-                        ctr.Text = MyXmlHelper.ReadInnerText(_XMLFIENAME, "Root/" + this.Name, ctr.Name);
+                        ctr.Text = MyXmlHelper.ReadInnerText(_XMLFILENAME, "Root/" + this.Name, ctr.Name);
                     }
                     else if (c is System.Windows.Forms.ComboBox)
                     {
                         System.Windows.Forms.ComboBox ctr = (System.Windows.Forms.ComboBox)c;
-                        string tmp = MyXmlHelper.ReadInnerText(_XMLFIENAME, "Root/" + this.Name, ctr.Name);
+                        string tmp = MyXmlHelper.ReadInnerText(_XMLFILENAME, "Root/" + this.Name, ctr.Name);
                         ctr.SelectedIndex = int.Parse(tmp);
                     }
                     else if (c is System.Windows.Forms.CheckBox)
                     {
                         System.Windows.Forms.CheckBox ctr = (System.Windows.Forms.CheckBox)c;
-                        string tmp = MyXmlHelper.ReadInnerText(_XMLFIENAME, "Root/" + this.Name, ctr.Name);
+                        string tmp = MyXmlHelper.ReadInnerText(_XMLFILENAME, "Root/" + this.Name, ctr.Name);
                         ctr.Checked = bool.Parse(tmp);
                     }
                     else if (c is System.Windows.Forms.RadioButton)
                     {
                         System.Windows.Forms.RadioButton ctr = (System.Windows.Forms.RadioButton)c;
-                        string tmp = MyXmlHelper.ReadInnerText(_XMLFIENAME, "Root/" + this.Name, ctr.Name);
+                        string tmp = MyXmlHelper.ReadInnerText(_XMLFILENAME, "Root/" + this.Name, ctr.Name);
                         ctr.Checked = bool.Parse(tmp);
                     }
                 }
@@ -939,14 +939,14 @@ namespace WelbeZo
             tb_PauseHotKey.Text = "Alt + Shift + P";
             tb_ShowHotKey.Text = "Alt + Shift + W";
             CancelRegisterHotKey();
-            StatRegisterHotKey();
+            StartRegisterHotKey();
             SaveHotKeyConfig();
         }
 
         private void button1_Click(object sender, EventArgs e)
         {
             CancelRegisterHotKey();
-            bool flag = StatRegisterHotKey();
+            bool flag = StartRegisterHotKey();
             string msg = Properties.Resources.Main_Show_SetHotKey_Failed;
             if (flag)
             {
@@ -958,26 +958,26 @@ namespace WelbeZo
 
         private void ReadHotKeyConfig()
         {
-            tb_PauseHotKey.Text = MyXmlHelper.ReadInnerText(_XMLFIENAME, "Root/" + this.Name, tb_PauseHotKey.Name);
-            tb_ReadHotKey.Text = MyXmlHelper.ReadInnerText(_XMLFIENAME, "Root/" + this.Name, tb_ReadHotKey.Name);
-            tb_ShowHotKey.Text = MyXmlHelper.ReadInnerText(_XMLFIENAME, "Root/" + this.Name, tb_ShowHotKey.Name);
-            tb_StopHotKey.Text = MyXmlHelper.ReadInnerText(_XMLFIENAME, "Root/" + this.Name, tb_StopHotKey.Name);
+            tb_PauseHotKey.Text = MyXmlHelper.ReadInnerText(_XMLFILENAME, "Root/" + this.Name, tb_PauseHotKey.Name);
+            tb_ReadHotKey.Text = MyXmlHelper.ReadInnerText(_XMLFILENAME, "Root/" + this.Name, tb_ReadHotKey.Name);
+            tb_ShowHotKey.Text = MyXmlHelper.ReadInnerText(_XMLFILENAME, "Root/" + this.Name, tb_ShowHotKey.Name);
+            tb_StopHotKey.Text = MyXmlHelper.ReadInnerText(_XMLFILENAME, "Root/" + this.Name, tb_StopHotKey.Name);
         }
 
         private void SaveHotKeyConfig()
         {
-            MyXmlHelper.UpdateInnerText(_XMLFIENAME, "Root/" + this.Name, tb_ReadHotKey.Name, tb_ReadHotKey.Text.Trim());
-            MyXmlHelper.UpdateInnerText(_XMLFIENAME, "Root/" + this.Name, tb_StopHotKey.Name, tb_StopHotKey.Text.Trim());
-            MyXmlHelper.UpdateInnerText(_XMLFIENAME, "Root/" + this.Name, tb_PauseHotKey.Name, tb_PauseHotKey.Text.Trim());
-            MyXmlHelper.UpdateInnerText(_XMLFIENAME, "Root/" + this.Name, tb_ShowHotKey.Name, tb_ShowHotKey.Text.Trim());
+            MyXmlHelper.UpdateInnerText(_XMLFILENAME, "Root/" + this.Name, tb_ReadHotKey.Name, tb_ReadHotKey.Text.Trim());
+            MyXmlHelper.UpdateInnerText(_XMLFILENAME, "Root/" + this.Name, tb_StopHotKey.Name, tb_StopHotKey.Text.Trim());
+            MyXmlHelper.UpdateInnerText(_XMLFILENAME, "Root/" + this.Name, tb_PauseHotKey.Name, tb_PauseHotKey.Text.Trim());
+            MyXmlHelper.UpdateInnerText(_XMLFILENAME, "Root/" + this.Name, tb_ShowHotKey.Name, tb_ShowHotKey.Text.Trim());
         }
 
-        private bool StatRegisterHotKey()
+        private bool StartRegisterHotKey()
         {
-            bool flag1 = GetSysHotKeyFromText(HOTKEY_IDENTIFIER01, tb_PauseHotKey.Text);
-            bool flag2 = GetSysHotKeyFromText(HOTKEY_IDENTIFIER02, tb_ReadHotKey.Text);
-            bool flag3 = GetSysHotKeyFromText(HOTKEY_IDENTIFIER03, tb_ShowHotKey.Text);
-            bool flag4 = GetSysHotKeyFromText(HOTKEY_IDENTIFIER04, tb_StopHotKey.Text);
+            bool flag1 = RegisterHotKeyFromText(HOTKEY_ID_PAUSE, tb_PauseHotKey.Text);
+            bool flag2 = RegisterHotKeyFromText(HOTKEY_ID_READ, tb_ReadHotKey.Text);
+            bool flag3 = RegisterHotKeyFromText(HOTKEY_ID_SHOW, tb_ShowHotKey.Text);
+            bool flag4 = RegisterHotKeyFromText(HOTKEY_ID_STOP, tb_StopHotKey.Text);
             if (flag1 && flag2 && flag3 && flag4)
             {
                 return true;
@@ -990,13 +990,13 @@ namespace WelbeZo
 
         private void CancelRegisterHotKey()
         {
-            HotKey.UnregisterHotKey(Handle, HOTKEY_IDENTIFIER01);
-            HotKey.UnregisterHotKey(Handle, HOTKEY_IDENTIFIER02);
-            HotKey.UnregisterHotKey(Handle, HOTKEY_IDENTIFIER03);
-            HotKey.UnregisterHotKey(Handle, HOTKEY_IDENTIFIER04);
+            HotKey.UnregisterHotKey(Handle, HOTKEY_ID_PAUSE);
+            HotKey.UnregisterHotKey(Handle, HOTKEY_ID_READ);
+            HotKey.UnregisterHotKey(Handle, HOTKEY_ID_SHOW);
+            HotKey.UnregisterHotKey(Handle, HOTKEY_ID_STOP);
         }
 
-        private bool GetSysHotKeyFromText(int id, string tbText)
+        private bool RegisterHotKeyFromText(int id, string tbText)
         {
             bool ret = false;
             if (tbText.Length >= 3 && tbText.Contains("+"))
@@ -1068,22 +1068,22 @@ namespace WelbeZo
             }
         }
 
-        private string GetHexByASCII(string ascii)
+        private string GetASCIIByHex(string hex)
         {
             if (!_ToASCII)
             {
-                return ascii;
+                return hex;
             }
             string str = "";
             try
             {
-                if (string.IsNullOrEmpty(ascii))
+                if (string.IsNullOrEmpty(hex))
                 {
                     return "";
                 }
-                for (int i = 0; i < ascii.Length / 2; i++)
+                for (int i = 0; i < hex.Length / 2; i++)
                 {
-                    int v = Convert.ToInt32(ascii.Substring(i * 2, 2), 16);
+                    int v = Convert.ToInt32(hex.Substring(i * 2, 2), 16);
                     str += ((char)v).ToString();
                 }
             }
