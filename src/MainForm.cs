@@ -884,8 +884,6 @@ namespace WelbeZo
         private void keyDown(object sender, KeyEventArgs e)
         {
             StringBuilder s = new StringBuilder();
-            s.Length = 0;
-            s.Append("");
             if (e.Modifiers != Keys.None)
             {
                 if (e.Control)
@@ -902,11 +900,11 @@ namespace WelbeZo
                 }
             }
 
-            if (((int)e.KeyCode >= 33 && (int)e.KeyCode <= 40) || ((int)e.KeyCode >= 65 && (int)e.KeyCode <= 90) || ((int)e.KeyCode >= 112 && (int)e.KeyCode <= 123))
+            if ((e.KeyCode >= Keys.PageUp && e.KeyCode <= Keys.Down) || (e.KeyCode >= Keys.A && e.KeyCode <= Keys.Z) || (e.KeyCode >= Keys.F1 && e.KeyCode <= Keys.F12))
             {
                 s.Append(e.KeyCode);
             }
-            else if ((int)e.KeyCode >= 48 && (int)e.KeyCode <= 57)
+            else if (e.KeyCode >= Keys.D0 && e.KeyCode <= Keys.D9)
             {
                 s.Append(e.KeyCode.ToString().Substring(1));
             }
@@ -1011,14 +1009,13 @@ namespace WelbeZo
                         if (i.Equals("Ctrl")) modifiers |= HotKey.KeyModifiers.Ctrl;
                         else if (i.Equals("Alt")) modifiers |= HotKey.KeyModifiers.Alt;
                         else if (i.Equals("Shift")) modifiers |= HotKey.KeyModifiers.Shift;
-                        else if (System.Text.RegularExpressions.Regex.IsMatch(i, ("^[A-Za-z]+$")))
+                        else if (System.Text.RegularExpressions.Regex.IsMatch(i, "^[A-Za-z]+$"))
                         {
                             k = (Keys)Enum.Parse(typeof(Keys), i.Substring(0, 1));
                         }
-                        else if (System.Text.RegularExpressions.Regex.IsMatch(i, ("^[0-9]+$")))
+                        else if (System.Text.RegularExpressions.Regex.IsMatch(i, "^[0-9]+$"))
                         {
-                            string temp = "D" + i;
-                            k = (Keys)Enum.Parse(typeof(Keys), temp);
+                            k = (Keys)Enum.Parse(typeof(Keys), "D" + i);
                         }
                         else k = (Keys)Enum.Parse(typeof(Keys), i);
                     }
