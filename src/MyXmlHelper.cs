@@ -10,7 +10,7 @@ namespace WelbeZo
 {   
 
     /// <summary>
-    /// Program on XML public method of operation
+    /// Shared methods that read and write settings in an XML file
     /// </summary>
     public class MyXmlHelper
     {
